@@ -15,7 +15,6 @@ using MySql.Data.MySqlClient;
 using BLSoft;
 using Telerik.WinControls.UI;
 using ReaderUtils;
-using Telerik.WinControls.Data;
 
 namespace dummyReader
 {
@@ -25,7 +24,7 @@ namespace dummyReader
         /// Base AP elections URL; {0} takes the event date as yyyy-MM-dd, and query parameters are
         /// appended directly after the trailing "?".
         /// </summary>
-        private const string QUERY = "https://api.ap.org/v3/elections/{0}?";
+        private static readonly string QUERY = Properties.Settings.Default.APURL + "/elections/{0}?";
         private const string QUERY_BRIEF = "candidateInfo=BRIEF";
         /// <summary>
         /// Asks AP for test results. ReadFeed also looks for this text in a stored next-request URL
@@ -38,8 +37,8 @@ namespace dummyReader
         /// results.
         /// </summary>
         private const string QUERY_REPORTING_UNITS = "level=RU";
-        private const string QUERY_REPORTS = "https://api.ap.org/v3/reports?";
-        private const string QUERY_DELEGATES = "https://api.ap.org/v3/elections/delegates/{0}?type=summary";
+        private static readonly string QUERY_REPORTS = Properties.Settings.Default.APURL + "/reports?";
+        private static readonly string QUERY_DELEGATES = Properties.Settings.Default.APURL + "/elections/delegates/{0}?type=summary";
 
         /// <summary>
         /// Schema probe. The 'manual' column is optional; when it exists, contests flagged manual
@@ -512,6 +511,7 @@ namespace dummyReader
             textBoxMysqlDatabase.Text = DatabaseName;
             textBoxMysqlUserid.Text = MySQLUserid;
             textBoxMysqlPassword.Text = MySQLPassword;
+            numericUpDownMySQLPort.Value = MySQLPort;
             textBoxFlowURL.Text = flowURL;
             checkBoxIncludeHistory.Checked = false;
 
@@ -2112,6 +2112,8 @@ namespace dummyReader
                 string dbname = preferences.GetValue("DBName");
                 int dbport = 3306;
                 string sPort = preferences.GetValue("DBPort");
+                if (int.TryParse(sPort, out int parsedPort))
+                    dbport = parsedPort;
                 // Fills the fields only when the preferences give both a server and a database
                 // name, then runs the connection test.
                 if (server.Length > 0 && dbname.Length > 0)

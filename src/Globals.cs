@@ -33,9 +33,9 @@ namespace dummyReader {
 
     public static List<Instance> instances = new List<Instance>();
 
-    private const string AP_ELECTIONS = "http://downloads.example/dl/installs/Super-Ticker/AP/elections.xml";
-    private const string AP_PARTIES = "http://downloads.example/dl/installs/Super-Ticker/AP/parties.txt";
-    private const string AP_FIPS = "http://downloads.example/dl/installs/Super-Ticker/AP/fips.txt";
+    private static readonly string AP_ELECTIONS = Properties.Settings.Default.DownloadsURL + "/dl/installs/Super-Ticker/AP/elections.xml";
+    private static readonly string AP_PARTIES = Properties.Settings.Default.DownloadsURL + "/dl/installs/Super-Ticker/AP/parties.txt";
+    private static readonly string AP_FIPS = Properties.Settings.Default.DownloadsURL + "/dl/installs/Super-Ticker/AP/fips.txt";
     public static Dictionary<string, APFeed> dictAvailableElections = new Dictionary<string, APFeed>();
     public static Dictionary<string, APFeed> dictAvailableElections2 = new Dictionary<string, APFeed>();
     public static List<string> availableElections = new List<string>();
@@ -76,7 +76,7 @@ namespace dummyReader {
         }
       }
       catch (Exception ex) {
-        MineRia.ErrorLog.Log(MineRia.ErrorLogType.ERROR, ex.Message);
+        BLSoft.ErrorLog.Log(BLSoft.ErrorLogType.Error, ex.Message);
       }
     }
     public static Dictionary<string, string> dictParties = new Dictionary<string, string>();
@@ -100,7 +100,7 @@ namespace dummyReader {
         }
       }
       catch (Exception ex) {
-        MineRia.ErrorLog.Log(MineRia.ErrorLogType.ERROR, ex.Message);
+        BLSoft.ErrorLog.Log(BLSoft.ErrorLogType.Error, ex.Message);
       }
     }
     public static Dictionary<int, string> dictFIPS = new Dictionary<int, string>();
@@ -127,7 +127,7 @@ namespace dummyReader {
         }
       }
       catch (Exception ex) {
-        MineRia.ErrorLog.Log(MineRia.ErrorLogType.ERROR, ex.Message);
+        BLSoft.ErrorLog.Log(BLSoft.ErrorLogType.Error, ex.Message);
       }
     }
 

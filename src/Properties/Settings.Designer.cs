@@ -12,5 +12,32 @@ namespace dummyReader.Properties {
         return defaultInstance;
       }
     }
+
+    [global::System.Configuration.ApplicationScopedSettingAttribute()]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Configuration.DefaultSettingValueAttribute("http://downloads.example")]
+    public string DownloadsURL {
+      get {
+        return ((string)(this["DownloadsURL"]));
+      }
+    }
+
+    [global::System.Configuration.ApplicationScopedSettingAttribute()]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Configuration.DefaultSettingValueAttribute("https://api.ap.org/v3")]
+    public string APURL {
+      get {
+        return ((string)(this["APURL"]));
+      }
+    }
+
+    [global::System.Configuration.ApplicationScopedSettingAttribute()]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Configuration.DefaultSettingValueAttribute("http://downloads.example/dl/updates/products.xml")]
+    public string UpdateListURL {
+      get {
+        return ((string)(this["UpdateListURL"]));
+      }
+    }
   }
 }
