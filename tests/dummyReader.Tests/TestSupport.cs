@@ -71,7 +71,7 @@ namespace dummyReader.Tests
             while (!condition())
             {
                 if (DateTime.Now > end)
-                    throw new TimeoutException();
+                    throw new TimeoutException("Open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
@@ -134,7 +134,6 @@ namespace dummyReader.Tests
             instance.MySQLUserid = "Updater";
             instance.MySQLPassword = "reader-pass";
             instance.electionEvents = events;
-            instance.enabled = false;
             return instance;
         }
 
@@ -175,7 +174,7 @@ namespace dummyReader.Tests
     {
         public const string Name = "superticker_test";
 
-        private static MySqlConnection Open()
+        public static MySqlConnection Open()
         {
             MySqlConnection connection = new MySqlConnection(string.Format("server=127.0.0.1;port=3307;database={0};uid=Updater;pwd=reader-pass", Name));
             connection.Open();
