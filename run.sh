@@ -30,7 +30,7 @@ trap stop EXIT
 
 mkdir -p "$RUN"
 if [ ! -d "$RUN/mysql/mysql" ]; then
-  mariadb-install-db --no-defaults --user=root --datadir="$RUN/mysql" --auth-root-authentication-method=normal --skip-auth-anonymous-user >"$RUN/install-db.log"
+  mariadb-install-db --no-defaults --user=root --datadir="$RUN/mysql" --auth-root-authentication-method=normal >"$RUN/install-db.log"
 fi
 mariadbd --no-defaults --user=root --datadir="$RUN/mysql" --socket="$RUN/mysql.sock" --port=$DB_PORT \
   --bind-address=127.0.0.1 --pid-file="$RUN/mysql.pid" >"$RUN/mysql.log" 2>&1 &
@@ -42,7 +42,8 @@ for _ in $(seq 60); do [ -S "$RUN/mysql.sock" ] && break; sleep 0.5; done
 sql() { mariadb --no-defaults -S "$RUN/mysql.sock" -uroot "$@"; }
 database=superticker
 [ "$MODE" = test ] && database=superticker_test && sql -e "DROP DATABASE IF EXISTS $database"
-sql -e "CREATE DATABASE IF NOT EXISTS $database; CREATE USER IF NOT EXISTS '$DB_USER'@'%' IDENTIFIED BY '$DB_PASSWORD';
+sql -e "DROP USER IF EXISTS ''@'localhost', ''@'$(hostname)';
+  CREATE DATABASE IF NOT EXISTS $database; CREATE USER IF NOT EXISTS '$DB_USER'@'%' IDENTIFIED BY '$DB_PASSWORD';
   GRANT ALL ON superticker.* TO '$DB_USER'@'%'; GRANT ALL ON superticker_test.* TO '$DB_USER'@'%';"
 [ -n "$(sql -N -e "SHOW TABLES LIKE 'elc_event'" $database)" ] || sql $database <db/superticker.sql
 
