@@ -55,7 +55,8 @@ local_settings() {
 if [ "$MODE" = test ]; then
   dotnet build tests/dummyReader.Tests -c Release
   local_settings tests/dummyReader.Tests/bin/Release/net48/dummyReader.Tests.dll.config
-  xvfb-run -a dotnet test tests/dummyReader.Tests -c Release --no-build
+  xvfb-run -a dotnet test tests/dummyReader.Tests -c Release --no-build | tee "$RUN/test.log"
+  sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' "$RUN/test.log"
 else
   dotnet build src -c Release
   local_settings src/bin/Release/net48/dummyReader.exe.config
