@@ -33,9 +33,7 @@ namespace dummyReader.Tests
                 Assert.Equal("", shown());
 
                 Ui.Get<RadMenuItem>(mdi, "radMenuItemVerboseLogging").PerformClick();
-                FormMain window = Program.Window(mdi);
-                Ui.Raise(Ui.Get<RadButton>(window, "radButtonReadNow"));
-                Ui.WaitFor(() => !Ui.Get<System.ComponentModel.BackgroundWorker>(window, "bgWorkerDatafeed").IsBusy);
+                Program.ReadNow(Program.Window(mdi));
                 Assert.Contains("\tDebug\tLogs: URL: http://127.0.0.1:8765/v3/elections/2024-11-05?statePostal=PA", shown());
 
                 string old = Path.Combine(Globals.dataDir, "logs", "2020-01-01.log");

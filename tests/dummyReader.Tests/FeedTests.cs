@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -20,14 +19,6 @@ namespace dummyReader.Tests
         private static FormMain Open(Instance instance)
         {
             return Program.Window(Program.Start(instance));
-        }
-
-        private static void ReadNow(FormMain window)
-        {
-            RadButton readNow = Ui.Get<RadButton>(window, "radButtonReadNow");
-            Assert.True(readNow.Enabled);
-            Ui.Raise(readNow);
-            Ui.WaitFor(() => !Ui.Get<BackgroundWorker>(window, "bgWorkerDatafeed").IsBusy);
         }
 
         private static long Count(string table)
@@ -140,7 +131,7 @@ namespace dummyReader.Tests
             Ui.Run(() =>
             {
                 FormMain window = Open(Program.Instance("Feed", GENERAL_2024));
-                ReadNow(window);
+                Program.ReadNow(window);
                 Assert.EndsWith("Feed read successfully.", Ui.Get<TextBox>(window, "textBoxStatus").Text);
                 Assert.Equal("Feed read successfully.", Db.Value("SELECT message FROM agent_status"));
 
@@ -168,14 +159,14 @@ namespace dummyReader.Tests
             Ui.Run(() =>
             {
                 FormMain window = Open(Program.Instance("Again", GENERAL_2024));
-                ReadNow(window);
+                Program.ReadNow(window);
                 long contests = Count("elc_contest"), choices = Count("elc_choice");
                 Db.Execute("UPDATE elc_choice SET votes=1 WHERE datafeedChar='101'");
                 Db.Execute("UPDATE elc_choice SET votes=9999999 WHERE datafeedChar='102'");
                 Db.Execute("UPDATE elc_choice SET votes=5 WHERE datafeedChar='201'");
                 Db.Execute("UPDATE elc_contest SET manual=1 WHERE datafeedChar='PA3003'");
                 Ui.Get<CheckBox>(window, "checkBoxUpdateOnlyIfGreater").Checked = true;
-                ReadNow(window);
+                Program.ReadNow(window);
 
                 Assert.Equal(contests, Count("elc_contest"));
                 Assert.Equal(choices, Count("elc_choice"));
@@ -236,7 +227,7 @@ namespace dummyReader.Tests
             {
                 FormMain window = Open(instance);
                 Ui.Get<ComboBox>(window, "comboBoxContentGroup").SelectedItem = "Newsroom";
-                ReadNow(window);
+                Program.ReadNow(window);
                 Assert.Equal(new object[] { 2, "2024-11-05|2024 General|statePostal=PA&officeID=P:2" }, Db.Rows("SELECT hubID, datafeedChar FROM elc_event").Single());
                 Assert.Equal(new object[] { 2, 2, 2 }, Column("SELECT hubID FROM custom_topic"));
             });

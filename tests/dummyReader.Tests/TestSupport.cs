@@ -11,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BLSoft;
 using MySql.Data.MySqlClient;
+using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
 using Xunit;
 
@@ -161,6 +162,15 @@ namespace dummyReader.Tests
         public static FormMain Window(FormMDI mdi, int index = 0)
         {
             return (FormMain)Dock(mdi).MdiChildren[index];
+        }
+
+        /// <summary>Read Now, as a user presses it, and the feed cycle it starts.</summary>
+        public static void ReadNow(FormMain window)
+        {
+            RadButton readNow = Ui.Get<RadButton>(window, "radButtonReadNow");
+            Assert.True(readNow.Enabled);
+            Ui.Raise(readNow);
+            Ui.WaitFor(() => !Ui.Get<BackgroundWorker>(window, "bgWorkerDatafeed").IsBusy);
         }
 
         public static Instance[] Saved()
