@@ -217,11 +217,11 @@ namespace dummyReader.Tests
         }
 
         [Fact]
-        public void ContentGroupScopesNewEventsAndTopics()
+        public void CycleReadsCheckedReportsIntoTheChosenContentGroup()
         {
             Db.Execute("INSERT INTO sr_users_hub (hub_name) VALUES ('Sports'), ('Newsroom')");
             Instance instance = Program.Instance("Hub", GENERAL_2024);
-            instance.readTrendReports = true;
+            instance.readTrendReports = instance.delegateReport = true;
             instance.trendReportsElectionDate = new DateTime(2024, 11, 5);
             Ui.Run(() =>
             {
@@ -229,7 +229,7 @@ namespace dummyReader.Tests
                 Ui.Get<ComboBox>(window, "comboBoxContentGroup").SelectedItem = "Newsroom";
                 Program.ReadNow(window);
                 Assert.Equal(new object[] { 2, "2024-11-05|2024 General|statePostal=PA&officeID=P:2" }, Db.Rows("SELECT hubID, datafeedChar FROM elc_event").Single());
-                Assert.Equal(new object[] { 2, 2, 2 }, Column("SELECT hubID FROM custom_topic"));
+                Assert.Equal(new object[] { 2, 2, 2, 2, 2 }, Column("SELECT hubID FROM custom_topic"));
             });
         }
 
