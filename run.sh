@@ -13,7 +13,7 @@ MODE=${1:-test}
 export MONO_IOMAP=all
 
 missing=()
-for package in mono-devel libmono-system-windows-forms4.0-cil xvfb mariadb-server; do
+for package in mono-devel libmono-system-windows-forms4.0-cil xvfb xauth mariadb-server; do
   dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
 done
 if [ ${#missing[@]} -gt 0 ]; then
