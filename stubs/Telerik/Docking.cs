@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -62,8 +63,6 @@ namespace Telerik.WinControls.UI.Docking
 
     public class RadDock : Panel, ISupportInitialize
     {
-        private readonly List<DockWindow> windows = new List<DockWindow>();
-
         public RadDock()
         {
             RootElement = new RadElement();
@@ -80,12 +79,12 @@ namespace Telerik.WinControls.UI.Docking
         /// <summary>The hosted forms, in the order their windows are shown.</summary>
         public Form[] MdiChildren
         {
-            get { return windows.ConvertAll(w => w.Form).ToArray(); }
+            get { return MainDocumentContainer.TabPages.Cast<DockWindow>().Select(w => w.Form).ToArray(); }
         }
 
         public IList<DockWindow> DockWindows
         {
-            get { return windows.AsReadOnly(); }
+            get { return MainDocumentContainer.TabPages.Cast<DockWindow>().ToList(); }
         }
 
         public DockWindow ActiveWindow
@@ -103,7 +102,7 @@ namespace Telerik.WinControls.UI.Docking
 
         public void CloseAllWindows()
         {
-            foreach (DockWindow window in windows.ToArray())
+            foreach (DockWindow window in DockWindows)
                 CloseWindow(window);
         }
 
@@ -142,13 +141,11 @@ namespace Telerik.WinControls.UI.Docking
             form.FormBorderStyle = FormBorderStyle.None;
             form.Dock = DockStyle.Fill;
             DockWindow window = new DockWindow(form);
-            windows.Add(window);
             MainDocumentContainer.TabPages.Add(window);
             MainDocumentContainer.SelectedTab = window;
             form.Visible = true;
             form.FormClosed += delegate
             {
-                windows.Remove(window);
                 // Focus leaves the page first: Mono's tab control fails to refocus after removing
                 // the page that holds it.
                 FindForm().ActiveControl = MainDocumentContainer;
