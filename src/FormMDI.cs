@@ -59,17 +59,18 @@ namespace dummyReader
             FormInstanceName fi = new FormInstanceName();
             if(fi.ShowDialog() == DialogResult.OK)
             {
-                FormMain fm = new FormMain();
                 String instance = (String)fi.Tag;
                 // An empty name creates no window, but the instances are still saved below.
                 if(instance.Length > 0)
                 {
+                    FormMain fm = new FormMain();
                     fm.instance = instance;
                     fm.MdiParent = this;
                     fm.Show();
 
                 }
             }
+            fi.Dispose();
             SaveInstances();
         }
 
@@ -125,6 +126,15 @@ namespace dummyReader
 
         private void bgWorkerLoading_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A failed update check is logged and not reported as up to date, and the elections and
+            // parties that the worker did not reach after it are read here.
+            if (e.Error != null)
+            {
+                ErrorLog.Log(ErrorLogType.Error, "Loading: " + e.Error.Message);
+                m_upToDate = false;
+                Globals.ReadAvailableAPElections();
+                Globals.ReadParties();
+            }
             bool created = false;
             if (File.Exists(Globals.instancesFile))
             {

@@ -767,10 +767,11 @@ namespace dummyReader
             dbOK = ok;
             if (ok)
             {
-                // Cached contest and choice IDs may belong to a different database, so they are
-                // cleared on every successful connect.
+                // Cached contest, choice and election type IDs may belong to a different
+                // database, so they are cleared on every successful connect.
                 dictChoiceIDs.Clear();
                 dictContestIDs.Clear();
+                electionTypeID = 0;
                 agentStatus = new AgentStatus(MySQLServer, MySQLPort, DatabaseName, MySQLUserid, MySQLPassword);
                 agentStatus.ModuleName = "Elections";
 
@@ -868,13 +869,16 @@ namespace dummyReader
             if (clockSeconds == 0)
             {
                 timerDatafeed.Stop();
-                // Blocked during the read so that the worker cannot be started twice.
-                radButtonPlayPause.Enabled = radButtonReadNow.Enabled = false;
+                // Blocked during the read so that the worker cannot be started twice, and so that a
+                // connection test cannot reset the ID caches and parties the worker uses.
+                radButtonPlayPause.Enabled = radButtonReadNow.Enabled = radButtonTestDBConnect.Enabled = radButtonURL.Enabled = false;
                 errMsg = "Reading Feed";
                 textBoxStatus.Text = string.Format("{0}  {1}", DateTime.Now.ToLongTimeString(), errMsg);
                 errMsg = string.Empty;
                 // The worker reads feeds, so it is rebuilt from the grid here on the UI thread
-                // before the worker starts.
+                // before the worker starts. A feed read before keeps its next-request URL and ETag
+                // while its county flag stays the same.
+                Dictionary<string, APFeed> previous = new Dictionary<string, APFeed>(feeds);
                 feeds.Clear();
                 for (int i = 0; i < gridDatafeed.Rows.Count; i++)
                 {
@@ -886,6 +890,9 @@ namespace dummyReader
                     // Key is "date|name|param". The add buttons reject duplicate event names,
                     // which keeps these keys unique.
                     string key = feed.date + "|" + feed.name + "|" + feed.param;
+                    APFeed read;
+                    if (previous.TryGetValue(key, out read) && read.countyResults == feed.countyResults)
+                        feed = read;
                     feeds.Add(key, feed);
                 }
                 this.bgWorkerDatafeed.RunWorkerAsync();
@@ -921,9 +928,9 @@ namespace dummyReader
                 timerDatafeed.Start();
                 radButtonPlayPause.Enabled = radButtonReadNow.Enabled = true;
             }
-            // Play/Pause is re-enabled even when the feed was disabled mid-read, so the user can
-            // start it again.
-            radButtonPlayPause.Enabled = true;
+            // Play/Pause and the connection test are re-enabled even when the feed was disabled
+            // mid-read, so the user can use them again.
+            radButtonPlayPause.Enabled = radButtonTestDBConnect.Enabled = radButtonURL.Enabled = true;
         }
 
         /// <summary>
@@ -1004,6 +1011,7 @@ namespace dummyReader
                 {
                     errMsg = ex.Message;
                     ErrorLog.Log(ErrorLogType.Error, instanceName + ": backgroundWorkerDatafeed_DoWork: " + errMsg);
+                    DBDisconnect();
                 }
             }
         }
@@ -1076,8 +1084,9 @@ namespace dummyReader
                     }
                 }
 
-                // Full request: no stored ETag or Last-Modified from an earlier full read.
-                if (feed.raceETag.Length == 0 && feed.raceIfModifiedSince.Length == 0)
+                // Full request: no next-request URL, or no stored ETag or Last-Modified from an
+                // earlier full read.
+                if (feed.raceNextRequest.Length == 0 || feed.raceETag.Length == 0 && feed.raceIfModifiedSince.Length == 0)
                 {
                     string request = string.Format(QUERY, feed.date);
                     if (feed.param.Length > 0)
@@ -1099,12 +1108,14 @@ namespace dummyReader
                     try
                     {
                         rq.Headers.Add("x-api-key", apiKey);
-                        response = (HttpWebResponse)rq.GetResponse();
-                        // ETag and Last-Modified are kept so later passes use the stored
-                        // next-request URL instead of a full read.
-                        feed.raceETag = response.Headers[HttpResponseHeader.ETag];
-                        feed.raceIfModifiedSince = response.Headers[HttpResponseHeader.LastModified];
-                        xdoc = XDocument.Load(response.GetResponseStream());
+                        using (response = (HttpWebResponse)rq.GetResponse())
+                        {
+                            // ETag and Last-Modified are kept so later passes use the stored
+                            // next-request URL instead of a full read.
+                            feed.raceETag = response.Headers[HttpResponseHeader.ETag] ?? string.Empty;
+                            feed.raceIfModifiedSince = response.Headers[HttpResponseHeader.LastModified] ?? string.Empty;
+                            xdoc = XDocument.Load(response.GetResponseStream());
+                        }
                         success = true;
                     }
                     catch (Exception e)
@@ -1148,8 +1159,8 @@ namespace dummyReader
 
                     try
                     {
-                        response = (HttpWebResponse)rq.GetResponse();
-                        xdoc = XDocument.Load(response.GetResponseStream());
+                        using (response = (HttpWebResponse)rq.GetResponse())
+                            xdoc = XDocument.Load(response.GetResponseStream());
                         success = true;
                     }
                     catch (Exception e)
@@ -1982,8 +1993,9 @@ namespace dummyReader
             try
             {
                 rq.Headers.Add("x-api-key", apiKey);
-                HttpWebResponse response = (HttpWebResponse)rq.GetResponse();
-                XDocument xdoc = XDocument.Load(response.GetResponseStream());
+                XDocument xdoc;
+                using (HttpWebResponse response = (HttpWebResponse)rq.GetResponse())
+                    xdoc = XDocument.Load(response.GetResponseStream());
                 Cursor = Cursors.Default;
                 string xml = xdoc.ToString();
                 FormTestElectionEvent ftee = new FormTestElectionEvent();
@@ -2160,8 +2172,9 @@ namespace dummyReader
 
             try
             {
-                HttpWebResponse response = (HttpWebResponse)rq.GetResponse();
-                xdoc = XDocument.Load(response.GetResponseStream());
+                HttpWebResponse response;
+                using (response = (HttpWebResponse)rq.GetResponse())
+                    xdoc = XDocument.Load(response.GetResponseStream());
                 foreach (XElement report in xdoc.Descendants("Report"))
                 {
                     string title = (string)report.Element("Title");
@@ -2191,8 +2204,8 @@ namespace dummyReader
                     rq = (HttpWebRequest)WebRequest.Create(request);
                     rq.Method = "GET";
                     rq.Headers.Add("x-api-key", apiKey);
-                    response = (HttpWebResponse)rq.GetResponse();
-                    xdoc = XDocument.Load(response.GetResponseStream());
+                    using (response = (HttpWebResponse)rq.GetResponse())
+                        xdoc = XDocument.Load(response.GetResponseStream());
 
                     string topic = string.Format("{0} {1}", kvp.Key, trendReportsElectionDate.Date.Year);
 
@@ -2242,10 +2255,10 @@ namespace dummyReader
                                 xmlTags.Add(keyName, keyValue);
                             }
 
-                            // First fill inserts a row per party with all its tags. Later runs
-                            // update existing rows by position, so the party order in the report
-                            // must stay stable.
-                            if (customIDs.Count == 0)
+                            // A party beyond the stored rows (every party on the first fill) gets
+                            // a new row with all its tags. Stored rows are updated by position, so
+                            // the party order in the report must stay stable.
+                            if (index >= customIDs.Count)
                             {
                                 dbCommand.CommandText = string.Format("INSERT INTO custom (topicID, output, sourceID) VALUES ({0}, 1, {1})", topicID, this.dataSourceID);
                                 dbCommand.ExecuteNonQuery();
@@ -2317,8 +2330,9 @@ namespace dummyReader
                 HttpWebRequest rq = (HttpWebRequest)WebRequest.Create(request);
                 rq.Method = "GET";
                 rq.Headers.Add("x-api-key", apiKey);
-                HttpWebResponse response = (HttpWebResponse)rq.GetResponse();
-                XDocument xdoc = XDocument.Load(response.GetResponseStream());
+                XDocument xdoc;
+                using (HttpWebResponse response = (HttpWebResponse)rq.GetResponse())
+                    xdoc = XDocument.Load(response.GetResponseStream());
 
                 foreach (XElement del in xdoc.Descendants("del"))
                 {
@@ -2650,8 +2664,9 @@ namespace dummyReader
                 try
                 {
                     rq.Headers.Add("x-api-key", apiKey);
-                    HttpWebResponse response = (HttpWebResponse)rq.GetResponse();
-                    XDocument xdoc = XDocument.Load(response.GetResponseStream());
+                    XDocument xdoc;
+                    using (HttpWebResponse response = (HttpWebResponse)rq.GetResponse())
+                        xdoc = XDocument.Load(response.GetResponseStream());
                     Cursor = Cursors.Default;
                     string xml = xdoc.ToString();
                     FormTestElectionEvent ftee = new FormTestElectionEvent();

@@ -64,14 +64,14 @@ namespace dummyReader {
             f.name = (string)ele.Attribute("name");
             // The key joins date, name and param with '|'; the display key below uses only date
             // and two spaces before the name, so two feeds of one election differing only in param
-            // collide there.
+            // collide there, and the later one takes the display key.
             string key = String.Format("{0}|{1}|{2}", f.date, f.name, f.param);
             string key2 = String.Format("{0}  {1}", f.date, f.name);
             availableElections.Add(key);
-            // Add throws on a repeated key, so a duplicate election ends the loop and every
+            // Add throws on a repeated full key, so a duplicate election ends the loop and every
             // election after it is skipped, while the ones before stay loaded.
             dictAvailableElections.Add(key, f);
-            dictAvailableElections2.Add(key2, f);
+            dictAvailableElections2[key2] = f;
           }
         }
       }

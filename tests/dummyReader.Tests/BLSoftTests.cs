@@ -59,6 +59,29 @@ namespace dummyReader.Tests
         }
 
         [Fact]
+        public void StartupWithAnUnreadableListedVersionStillReadsTheElections()
+        {
+            string list = Path.Combine(Path.GetTempPath(), "dummyReader-products.xml");
+            File.WriteAllText(list, "<products><product name=\"Dummy Reader\" version=\"next\" /></products>");
+            object url = Ui.Settings["UpdateListURL"];
+            Ui.Settings["UpdateListURL"] = list;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Globals.availableElections.Clear();
+                    FormMDI mdi = Program.Start(Program.Instance("Unreadable"));
+                    Assert.Equal("Dummy Reader is not in the Check For Updates database", Ui.Get<ToolStripStatusLabel>(mdi, "toolStripStatusLabel1").Text);
+                    Assert.NotEmpty(Globals.availableElections);
+                });
+            }
+            finally
+            {
+                Ui.Settings["UpdateListURL"] = url;
+            }
+        }
+
+        [Fact]
         public void HeartBeatWritesOneRowThatLaterBeatsUpdate()
         {
             Db.Reset();

@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
@@ -75,10 +77,10 @@ namespace dummyReader.Tests
                 ComboBox available = Ui.Get<ComboBox>(window, "comboBoxAvailableElections");
                 Assert.Equal(new[] { "2032-11-02  2032 General" }, available.Items.Cast<string>());
                 Ui.Get<CheckBox>(window, "checkBoxIncludeHistory").Checked = true;
-                Assert.Equal(3, available.Items.Count);
+                Assert.Equal(4, available.Items.Count);
                 Globals.availableElections.Clear();
                 Ui.Raise(Ui.Get<Button>(window, "buttonRefreshEvents"));
-                Assert.Equal(3, available.Items.Count);
+                Assert.Equal(4, available.Items.Count);
 
                 DataGridView grid = Ui.Get<DataGridView>(window, "gridDatafeed");
                 Button add = Ui.Get<Button>(window, "buttonAddElection");
@@ -131,7 +133,11 @@ namespace dummyReader.Tests
             Ui.Run(() =>
             {
                 FormMain window = Open(Program.Instance("Feed", GENERAL_2024));
-                Program.ReadNow(window);
+                RadButton test = Ui.Get<RadButton>(window, "radButtonTestDBConnect"), flow = Ui.Get<RadButton>(window, "radButtonURL");
+                Ui.Raise(Ui.Get<RadButton>(window, "radButtonReadNow"));
+                Assert.False(test.Enabled || flow.Enabled);
+                Ui.WaitFor(() => !Ui.Get<BackgroundWorker>(window, "bgWorkerDatafeed").IsBusy);
+                Assert.True(test.Enabled && flow.Enabled);
                 Assert.EndsWith("Feed read successfully.", Ui.Get<TextBox>(window, "textBoxStatus").Text);
                 Assert.Equal("Feed read successfully.", Db.Value("SELECT message FROM agent_status"));
 
@@ -158,7 +164,9 @@ namespace dummyReader.Tests
         {
             Ui.Run(() =>
             {
-                FormMain window = Open(Program.Instance("Again", GENERAL_2024));
+                FormMDI mdi = Program.Start(Program.Instance("Again", GENERAL_2024));
+                FormMain window = Program.Window(mdi);
+                Ui.Get<RadMenuItem>(mdi, "radMenuItemVerboseLogging").PerformClick();
                 Program.ReadNow(window);
                 long contests = Count("elc_contest"), choices = Count("elc_choice");
                 Db.Execute("UPDATE elc_choice SET votes=1 WHERE datafeedChar='101'");
@@ -168,6 +176,9 @@ namespace dummyReader.Tests
                 Ui.Get<CheckBox>(window, "checkBoxUpdateOnlyIfGreater").Checked = true;
                 Program.ReadNow(window);
 
+                string log = File.ReadAllText(Path.Combine(Globals.dataDir, "logs", DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
+                Assert.Contains("Again: URL: http://127.0.0.1:8765/v3/elections/2024-11-05?statePostal=PA&officeID=P&candidateInfo=BRIEF", log);
+                Assert.EndsWith("Feed read successfully.", Ui.Get<TextBox>(window, "textBoxStatus").Text);
                 Assert.Equal(contests, Count("elc_contest"));
                 Assert.Equal(choices, Count("elc_choice"));
                 Assert.Equal(1L, Count("elc_event"));

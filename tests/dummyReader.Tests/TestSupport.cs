@@ -27,17 +27,18 @@ namespace dummyReader.Tests
     {
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
 
+        public static readonly ApplicationSettingsBase Settings = (ApplicationSettingsBase)typeof(FormMDI).Assembly
+            .GetType("dummyReader.Properties.Settings").GetProperty("Default").GetValue(null, null);
+
         /// <summary>
         /// Under Mono the program's settings come from the test host's own config file, not from
         /// this assembly's: the values that ./run.sh test writes here are handed on first.
         /// </summary>
         static Ui()
         {
-            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(FormMDI).Assembly
-                .GetType("dummyReader.Properties.Settings").GetProperty("Default").GetValue(null, null);
             ClientSettingsSection section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/dummyReader.Properties.Settings");
             foreach (SettingElement setting in section.Settings)
-                settings[setting.Name] = setting.Value.ValueXml.InnerText;
+                Settings[setting.Name] = setting.Value.ValueXml.InnerText;
             Thread thread = new Thread(() => { foreach (Action action in queue.GetConsumingEnumerable()) action(); });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
