@@ -1039,7 +1039,7 @@ namespace dummyReader
             HttpWebResponse response = null;
             // Holds the 'Electoral College' office ID for the rest of this call, so the lookup or
             // insert runs at most once.
-            int mediumInfographicEventID = 0;
+            int electoralCollegeOfficeID = 0;
             foreach (APFeed feed in feeds.Values)
             {
                 bool success = false;
@@ -1320,21 +1320,21 @@ namespace dummyReader
                                         // A reporting unit with ElectTotal also gets a parallel
                                         // Electoral College contest that holds electoral votes.
                                         bool isElectoralCollege = ru.Attribute("ElectTotal") != null;
-                                        if (isElectoralCollege && mediumInfographicEventID == 0)
+                                        if (isElectoralCollege && electoralCollegeOfficeID == 0)
                                         {
                                             dbCommand.CommandText = "SELECT id FROM elc_office WHERE name='Electoral College'";
                                             using (MySqlDataReader dbDataReader = dbCommand.ExecuteReader())
                                             {
                                                 if (dbDataReader.Read())
                                                 {
-                                                    mediumInfographicEventID = dbDataReader.GetInt32(0);
+                                                    electoralCollegeOfficeID = dbDataReader.GetInt32(0);
                                                 }
                                             }
-                                            if (mediumInfographicEventID == 0)
+                                            if (electoralCollegeOfficeID == 0)
                                             {
                                                 dbCommand.CommandText = "INSERT INTO elc_office (name, nameShort) VALUES ('Electoral College', 'Electoral College')";
                                                 dbCommand.ExecuteNonQuery();
-                                                mediumInfographicEventID = (int)dbCommand.LastInsertedId;
+                                                electoralCollegeOfficeID = (int)dbCommand.LastInsertedId;
                                             }
                                         }
 
@@ -1448,7 +1448,7 @@ namespace dummyReader
                                         {
                                             // Electoral College contest key is the contest key +
                                             // "EC", with no positions value.
-                                            SetCommand(string.Format("INSERT INTO elc_contest (datafeedChar, eventID, officeID, areaID) VALUES (@p0, {0}, {1}, {2})", eventID, mediumInfographicEventID, areaID), dfcArea + "EC");
+                                            SetCommand(string.Format("INSERT INTO elc_contest (datafeedChar, eventID, officeID, areaID) VALUES (@p0, {0}, {1}, {2})", eventID, electoralCollegeOfficeID, areaID), dfcArea + "EC");
                                             dbCommand.ExecuteNonQuery();
                                             electoralCollegeContestID = (int)dbCommand.LastInsertedId;
                                         }
@@ -1683,21 +1683,21 @@ namespace dummyReader
                                             {
                                                 if (!manualFlag || !contestIDtoManualCorrected.ContainsKey(contestID) || contestIDtoManualCorrected[contestID] == false)
                                                 {
-                                                    int contestID2 = 0;
+                                                    int electoralCollegeContestID = 0;
                                                     if (isElectoralCollege)
                                                     {
                                                         // The EC contest is cached under the same key +
                                                         // "EC".
                                                         mapKey += "EC";
-                                                        if (!dictContestIDs.TryGetValue(mapKey, out contestID2))
+                                                        if (!dictContestIDs.TryGetValue(mapKey, out electoralCollegeContestID))
                                                         {
                                                             SetCommand(string.Format("SELECT ID FROM elc_contest WHERE eventID={0} AND datafeedChar=@p0", eventID), dfcContest + "EC");
                                                             using (MySqlDataReader dbDataReader = dbCommand.ExecuteReader())
                                                             {
                                                                 if (dbDataReader.Read())
                                                                 {
-                                                                    contestID2 = dbDataReader.GetInt32(0);
-                                                                    dictContestIDs.Add(mapKey, contestID2);
+                                                                    electoralCollegeContestID = dbDataReader.GetInt32(0);
+                                                                    dictContestIDs.Add(mapKey, electoralCollegeContestID);
                                                                 }
                                                             }
                                                         }
@@ -1725,7 +1725,7 @@ namespace dummyReader
                                                                 dbCommandUpdatePolls.Parameters["@totalPolls"].Value = totalPolls;
                                                                 if (supportEEVP)
                                                                     dbCommandUpdatePolls.Parameters["@votesPercent"].Value = eevpPercentVoted;
-                                                                dbCommandUpdatePolls.Parameters["@id"].Value = contestID2;
+                                                                dbCommandUpdatePolls.Parameters["@id"].Value = electoralCollegeContestID;
                                                                 dbCommandUpdatePolls.ExecuteNonQuery();
                                                             }
                                                         }
@@ -1748,7 +1748,7 @@ namespace dummyReader
 
                                                         string candidateDfc = (string)can.Attribute("ID");
                                                         int choiceID = 0;
-                                                        string mapKey2 = string.Format("{0}_{1}", contestID, candidateDfc);
+                                                        string choiceMapKey = string.Format("{0}_{1}", contestID, candidateDfc);
                                                         // Choice IDs are cached per contest and candidate; a
                                                         // miss is only cached when the row exists.
                                                         if (!dictChoiceIDs.TryGetValue(string.Format("{0}_{1}", contestID, candidateDfc), out choiceID))
@@ -1759,24 +1759,24 @@ namespace dummyReader
                                                                 if (dbDataReader.Read())
                                                                 {
                                                                     choiceID = dbDataReader.GetInt32(0);
-                                                                    dictChoiceIDs.Add(mapKey2, choiceID);
+                                                                    dictChoiceIDs.Add(choiceMapKey, choiceID);
                                                                 }
                                                             }
                                                         }
 
-                                                        int choiceID2 = 0;
+                                                        int electoralCollegeChoiceID = 0;
                                                         if (isElectoralCollege)
                                                         {
-                                                            mapKey2 += "EC";
-                                                            if (!dictChoiceIDs.TryGetValue(mapKey2, out choiceID2))
+                                                            choiceMapKey += "EC";
+                                                            if (!dictChoiceIDs.TryGetValue(choiceMapKey, out electoralCollegeChoiceID))
                                                             {
-                                                                SetCommand(string.Format("SELECT ID FROM elc_choice WHERE contestID={0} AND datafeedChar=@p0", contestID2), candidateDfc + "EC");
+                                                                SetCommand(string.Format("SELECT ID FROM elc_choice WHERE contestID={0} AND datafeedChar=@p0", electoralCollegeContestID), candidateDfc + "EC");
                                                                 using (MySqlDataReader dbDataReader = dbCommand.ExecuteReader())
                                                                 {
                                                                     if (dbDataReader.Read())
                                                                     {
-                                                                        choiceID2 = dbDataReader.GetInt32(0);
-                                                                        dictChoiceIDs.Add(mapKey2, choiceID2);
+                                                                        electoralCollegeChoiceID = dbDataReader.GetInt32(0);
+                                                                        dictChoiceIDs.Add(choiceMapKey, electoralCollegeChoiceID);
                                                                     }
                                                                 }
                                                             }
@@ -1797,7 +1797,7 @@ namespace dummyReader
                                                                 // popular vote.
                                                                 dbCommandUpdateVotes.Parameters["@votes"].Value = electoralVotes;
                                                                 dbCommandUpdateVotes.Parameters["@elected"].Value = winner;
-                                                                dbCommandUpdateVotes.Parameters["@id"].Value = choiceID2;
+                                                                dbCommandUpdateVotes.Parameters["@id"].Value = electoralCollegeChoiceID;
                                                                 dbCommandUpdateVotes.ExecuteNonQuery();
                                                             }
                                                         }
@@ -1950,7 +1950,7 @@ namespace dummyReader
                     hash.Add(name);
             }
 
-            APFeed feed = Globals.dictAvailableElections2[comboBoxAvailableElections.Text];
+            APFeed feed = Globals.dictAvailableElectionsByDisplayKey[comboBoxAvailableElections.Text];
             if (!hash.Contains(feed.name))
             {
                 gridDatafeed.Rows.Add(feed.date, feed.name, feed.param, checkBoxAddCountyLevel.Checked);
@@ -2022,13 +2022,13 @@ namespace dummyReader
                         hash.Add(name);
                 }
 
-                string name2 = textBoxEventName.Text.Trim();
+                string eventName = textBoxEventName.Text.Trim();
                 string date = string.Format("{0}-{1:00}-{2:00}", dateTimePickerEvent.Value.Year, dateTimePickerEvent.Value.Month, dateTimePickerEvent.Value.Day);
                 string param = textBoxEventParams.Text.Trim();
                 bool countyFlag = this.checkBoxCountyLevelResults.Checked;
-                if (!hash.Contains(name2))
+                if (!hash.Contains(eventName))
                 {
-                    gridDatafeed.Rows.Add(date, name2, param, countyFlag);
+                    gridDatafeed.Rows.Add(date, eventName, param, countyFlag);
                     textBoxEventName.Text = textBoxEventParams.Text = string.Empty;
                     System.Windows.Forms.MessageBox.Show("Election event has been added");
                 }
@@ -2651,7 +2651,7 @@ namespace dummyReader
                 return;
 
             APFeed feed = null;
-            if (Globals.dictAvailableElections2.TryGetValue(comboBoxAvailableElections.Text, out feed))
+            if (Globals.dictAvailableElectionsByDisplayKey.TryGetValue(comboBoxAvailableElections.Text, out feed))
             {
                 Cursor = Cursors.WaitCursor;
                 string request = string.Format(QUERY, feed.date);

@@ -37,7 +37,7 @@ namespace dummyReader {
     private static readonly string AP_PARTIES = Properties.Settings.Default.DownloadsURL + "/dl/installs/Super-Ticker/AP/parties.txt";
     private static readonly string AP_FIPS = Properties.Settings.Default.DownloadsURL + "/dl/installs/Super-Ticker/AP/fips.txt";
     public static Dictionary<string, APFeed> dictAvailableElections = new Dictionary<string, APFeed>();
-    public static Dictionary<string, APFeed> dictAvailableElections2 = new Dictionary<string, APFeed>();
+    public static Dictionary<string, APFeed> dictAvailableElectionsByDisplayKey = new Dictionary<string, APFeed>();
     public static List<string> availableElections = new List<string>();
     public static void ReadAvailableAPElections()
     {
@@ -46,7 +46,7 @@ namespace dummyReader {
         // instead of appending to it.
         availableElections.Clear();
         dictAvailableElections.Clear();
-        dictAvailableElections2.Clear();
+        dictAvailableElectionsByDisplayKey.Clear();
         // get election array
         WebRequest req = WebRequest.Create(String.Format(AP_ELECTIONS));
         req.Timeout = 20000;
@@ -66,12 +66,12 @@ namespace dummyReader {
             // and two spaces before the name, so two feeds of one election differing only in param
             // collide there, and the later one takes the display key.
             string key = String.Format("{0}|{1}|{2}", f.date, f.name, f.param);
-            string key2 = String.Format("{0}  {1}", f.date, f.name);
+            string displayKey = String.Format("{0}  {1}", f.date, f.name);
             availableElections.Add(key);
             // Add throws on a repeated full key, so a duplicate election ends the loop and every
             // election after it is skipped, while the ones before stay loaded.
             dictAvailableElections.Add(key, f);
-            dictAvailableElections2[key2] = f;
+            dictAvailableElectionsByDisplayKey[displayKey] = f;
           }
         }
       }
