@@ -561,7 +561,6 @@ namespace dummyReader
             instance.trendReportsElectionDate = this.trendReportsElectionDate;
             instance.delegateReport = this.delegateReport;
             instance.delegateReportYear = this.delegateReportYear;
-            instance.clockInterval = this.clockInterval;
             instance.clockMinutesResolution = this.clockMinutesResolution;
             instance.supportEEVP = this.supportEEVP;
             return instance;
@@ -595,7 +594,6 @@ namespace dummyReader
             this.delegateReport = instance.delegateReport;
             this.delegateReportYear = instance.delegateReportYear;
             this.contentGroup = instance.contentGroup;
-            this.clockInterval = instance.clockInterval;
             this.clockMinutesResolution = instance.clockMinutesResolution;
             this.supportEEVP = instance.supportEEVP;
         }
@@ -1271,7 +1269,7 @@ namespace dummyReader
                                         desc = (string)race.Attribute("Desc");
                                     // Example office key: "U.S. Senate - DEM Primary Class II".
                                     if (seatName.Length > 0)
-                                        primaryType = primaryType + " " + (string)race.Attribute("SeatName");
+                                        primaryType = primaryType + " " + seatName;
                                     string officeName = (string)race.Attribute("OfficeName");
 
                                     bool insertOffice = true;
@@ -1293,8 +1291,7 @@ namespace dummyReader
 
                                     if (insertOffice)
                                     {
-                                        string dfc;
-                                        dfc = dfc = officeName + primaryType;
+                                        string dfc = officeName + primaryType;
                                         string name = string.Empty;
                                         // Ballot issues (office "I") take their description as the
                                         // display name; other offices use the office key.
@@ -1631,7 +1628,7 @@ namespace dummyReader
                                             // Must produce the same key as dfcArea in the insert
                                             // pass, e.g. "CA1234" + subunit name or FIPS code, or
                                             // the contest is not found and silently skipped.
-                                            string dfcContest = string.Format("{0}{1}", (string)ru.Attribute("StatePostal"), raceID);
+                                            string dfcContest = string.Format("{0}{1}", state, raceID);
 
                                             string level = (string)ru.Attribute("Level");
                                             if (level == "subunit")
@@ -1751,7 +1748,7 @@ namespace dummyReader
                                                         string choiceMapKey = string.Format("{0}_{1}", contestID, candidateDfc);
                                                         // Choice IDs are cached per contest and candidate; a
                                                         // miss is only cached when the row exists.
-                                                        if (!dictChoiceIDs.TryGetValue(string.Format("{0}_{1}", contestID, candidateDfc), out choiceID))
+                                                        if (!dictChoiceIDs.TryGetValue(choiceMapKey, out choiceID))
                                                         {
                                                             SetCommand(string.Format("SELECT ID FROM elc_choice WHERE contestID={0} AND datafeedChar=@p0", contestID), candidateDfc);
                                                             using (MySqlDataReader dbDataReader = dbCommand.ExecuteReader())
@@ -2156,7 +2153,7 @@ namespace dummyReader
             Dictionary<string, string> reportUrls = new Dictionary<string, string>();
 
             XDocument xdoc = null;
-            string request = string.Format(QUERY_REPORTS);
+            string request = QUERY_REPORTS;
             request += string.Format("electionDate={0}-{1:00}-{2:00}", trendReportsElectionDate.Date.Year, trendReportsElectionDate.Date.Month, trendReportsElectionDate.Date.Day);
             // Future dates request test reports.
             if (trendReportsElectionDate.Date > DateTime.Now.Date)

@@ -48,7 +48,7 @@ namespace dummyReader {
         dictAvailableElections.Clear();
         dictAvailableElectionsByDisplayKey.Clear();
         // get election array
-        WebRequest req = WebRequest.Create(String.Format(AP_ELECTIONS));
+        WebRequest req = WebRequest.Create(AP_ELECTIONS);
         req.Timeout = 20000;
         using (Stream stream = req.GetResponse().GetResponseStream())
         {
